@@ -1,0 +1,10 @@
+namespace Com.Google.Android.Gms.Games.Stats
+{
+  public interface Stats
+  {
+    /// <summary>
+    /// The stats are not returned directly; they come later through the pending result.
+    /// </summary>
+    Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(Com.Google.Android.Gms.Common.Api.GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+  }
+}

@@ -1,0 +1,14 @@
+using System;
+
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common {
+  /// <summary>
+  /// LoadAd returns nothing. Its outcome arrives through these events.
+  /// </summary>
+  public interface IAdLoaderClient {
+    event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+    event EventHandler<CustomNativeEventArgs> OnCustomNativeTemplateAdLoaded;
+    void LoadAd(AdRequest request);
+  }
+}
