@@ -36,6 +36,7 @@ public class GameManager : MonoBehaviour
     public UILabel scoreTxt;
     public UILabel bestTxt;
     public UILabel pauseTxt;
+    public UISprite sndBtn;
 
     int combo = 0;
     int score;
@@ -101,6 +102,14 @@ public class GameManager : MonoBehaviour
     }
     void setSndBtn()
     {
+        if (Vars.snd == 1)
+        {
+            sndBtn.spriteName = "bt_sound_02";
+        }
+        else
+        {
+            sndBtn.spriteName = "bt_sound_01";
+        }
     }
     /// <summary>
     /// Builds the background tiles under the board. These tiles never change during play.
