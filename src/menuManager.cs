@@ -127,6 +127,7 @@ public class menuManager : MonoBehaviour {
     void exitCancel()
     {
         Singleton<AudioManager>.Instance.Play(Vars.soundSource.getSnd("snd_btn"));
+        isExit = false;
         exitPanel.transform.localPosition = new Vector3(2000, 0, 0);
     }
 

@@ -130,10 +130,23 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool loop, mute;
+        public bool loop;
+        bool muted, looping;
+
+        /// <summary>Muting or unmuting a looping sound is printed too.</summary>
+        public bool mute
+        {
+            get { return muted; }
+            set
+            {
+                if (looping && value != muted) Console.WriteLine("[sound] " + clip.name + (value ? " muted" : " unmuted"));
+                muted = value;
+            }
+        }
 
         public void Play()
         {
+            looping = loop;
             if (!mute) Console.WriteLine("[sound] " + (loop ? "loop " : "play ") + clip.name + " at volume " + volume);
         }
 
