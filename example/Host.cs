@@ -123,7 +123,7 @@ public static class Host
     {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         MonoBehaviour manager = (MonoBehaviour)(Object.FindObjectOfType(typeof(menuManager)) ?? Object.FindObjectOfType(typeof(GameManager)));
-        if (w[0] == "tap" && w.Length == 2 && manager?.GetType().GetMethod(w[1], BindingFlags.Instance | BindingFlags.NonPublic) != null)
+        if (w[0] == "tap" && w.Length == 2 && manager?.GetType().GetMethod(w[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)
         {
             manager.SendMessage(w[1]);
         }
