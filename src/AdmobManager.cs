@@ -7,16 +7,17 @@ using UnityEngine;
 public class AdmobManager : MonoBehaviour
 {
     InterstitialAd interstitial;
+    string interstitialID;
 
     public void Init()
     {
+        interstitialID = Resources.Load<SDKSetting>("SDKSetting").admobInterstitialID;
         RequestInterstitial();
     }
 
     void RequestInterstitial()
     {
-        SDKSetting config = Resources.Load<SDKSetting>("SDKSetting");
-        interstitial = new InterstitialAd(config.admobInterstitialID);
+        interstitial = new InterstitialAd(interstitialID);
         interstitial.LoadAd(new AdRequest.Builder().Build());
     }
 
