@@ -8,8 +8,10 @@ public class GameAnalyticsMananger
   }
 
 	public void OnApplicationPause(bool isPause){
-		// Manual session handling is enabled on resume and disabled on pause.
+		// Manual session handling is enabled on resume and disabled on pause. With it on, the
+		// plug-in starts no session itself, so resume starts one.
 		GameAnalytics.SetEnabledManualSessionHandling(!isPause);
+		if (!isPause) GameAnalytics.StartSession();
 	}
 
   public void LogEvent(GAProgressionStatus status, string progression01, string progression02, string progression03, int score)

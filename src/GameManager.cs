@@ -381,6 +381,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     void parkBlock()
     {
+        touchEnable = false;
         if (!isInArear())
         {
             touchEnable = true;
@@ -905,11 +906,13 @@ public class GameManager : MonoBehaviour
             for (int j = 0; j < G.rows; j++)
             {
                 grid.cubes[j, i].hide();
+                Destroy(grid.cubes[j, i].gameObject);
                 grid.nums[j, i] = 0;
             }
         }
 
-        // The old cubes are hidden and nums is zeroed, then init builds a fresh grid and cube set.
+        // The old cubes are hidden and destroyed and nums is zeroed, then init builds a fresh grid
+        // and cube set.
         init();
         Singleton<AdmobManager>.Instance.ShowInterstitial();
     }

@@ -18,6 +18,12 @@ public class ServiceTests
         new GameAnalyticsMananger().UseItem("coins", 2, "shop", "hint");
         new ToastAnalyticsManager().OnApplicationPause(true);
         new ToastAnalyticsManager().OnApplicationPause(false);
+        // The app pauses and resumes; the game's wrapper hears of it before the plug-in does.
+        new GameAnalyticsMananger().OnApplicationPause(true);
+        GameAnalytics.OnApplicationPause(true);
+        new GameAnalyticsMananger().OnApplicationPause(false);
+        GameAnalytics.OnApplicationPause(false);
+        new GameAnalyticsMananger().LogEvent(GAProgressionStatus.Start, "world", "level", "stage", 0);
 
         Assert.Equal(string.Join("\n",
             "[flurry] round score=12",
@@ -27,7 +33,10 @@ public class ServiceTests
             "[gameanalytics] resource Source coins 3 reward chest",
             "[gameanalytics] resource Sink coins 2 shop hint",
             "[toast] deactivation",
-            "[toast] activation", ""), Play.Said().Replace("\r", ""));
+            "[toast] activation",
+            "[gameanalytics] session ended",
+            "[gameanalytics] session started",
+            "[gameanalytics] progression Start world level stage 0", ""), Play.Said().Replace("\r", ""));
     }
 
     [Fact]

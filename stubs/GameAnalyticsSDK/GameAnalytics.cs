@@ -5,18 +5,46 @@ namespace GameAnalyticsSDK
 {
     public static class GameAnalytics
     {
-        public static void Initialize() { Console.WriteLine("[gameanalytics] initialized"); }
+        static bool manual, session;
 
-        public static void SetEnabledManualSessionHandling(bool enabled) { Console.WriteLine("[gameanalytics] manual session handling " + enabled); }
+        public static void Initialize()
+        {
+            Console.WriteLine("[gameanalytics] initialized");
+            OnApplicationPause(false);
+        }
+
+        public static void SetEnabledManualSessionHandling(bool enabled) { manual = enabled; }
+
+        /// <summary>The device pausing or resuming the app: the plug-in ends or starts the session
+        /// itself unless manual session handling is on.</summary>
+        public static void OnApplicationPause(bool paused)
+        {
+            if (!manual) Session(!paused);
+        }
+
+        public static void StartSession() { if (manual) Session(true); }
+
+        static void Session(bool started)
+        {
+            session = started;
+            Console.WriteLine("[gameanalytics] session " + (started ? "started" : "ended"));
+        }
+
+        // Events outside a session are not sent.
+        static bool Sent()
+        {
+            if (!session) Console.WriteLine("[gameanalytics] no session: event dropped");
+            return session;
+        }
 
         public static void NewProgressionEvent(GAProgressionStatus status, string progression01, string progression02, string progression03, int score)
         {
-            Console.WriteLine("[gameanalytics] progression " + status + " " + progression01 + " " + progression02 + " " + progression03 + " " + score);
+            if (Sent()) Console.WriteLine("[gameanalytics] progression " + status + " " + progression01 + " " + progression02 + " " + progression03 + " " + score);
         }
 
         public static void NewResourceEvent(GAResourceFlowType flowType, string currency, float amount, string itemType, string itemId)
         {
-            Console.WriteLine("[gameanalytics] resource " + flowType + " " + currency + " " + amount + " " + itemType + " " + itemId);
+            if (Sent()) Console.WriteLine("[gameanalytics] resource " + flowType + " " + currency + " " + amount + " " + itemType + " " + itemId);
         }
     }
 }
