@@ -87,7 +87,7 @@ public class BLOCK : MonoBehaviour
         resetPos();
     }
 
-    public void setAlpah(float a)
+    public void setAlpha(float a)
     {
         foreach (GameObject cell in cells)
         {
@@ -115,7 +115,7 @@ public class BLOCK : MonoBehaviour
         dragging = false;
         transform.localPosition = slotPos;
         transform.localScale = new Vector3(SLOT_SCALE, SLOT_SCALE, 1);
-        setAlpah(1.0f);
+        setAlpha(1.0f);
     }
 
     /// <summary>

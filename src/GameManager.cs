@@ -66,9 +66,9 @@ public class GameManager : MonoBehaviour
         {
             // screenWid is the 768x1280 design ratio divided by the device ratio. For example,
             // 1200x1600 gives 1.667 / 1.333 = 1.25, and 1080x1920 gives 1.667 / 1.778 ≈ 0.94.
-            float realRadio = (1280.0f / 768.0f);
+            float designRatio = (1280.0f / 768.0f);
             float curRatio = Screen.height / (float)Screen.width;
-            Vars.screenWid = realRadio / curRatio;
+            Vars.screenWid = designRatio / curRatio;
 
             GameObject gameObj = Instantiate(Resources.Load("soundSource", typeof(GameObject))) as GameObject;
             gameObj.name = "soundSource";
@@ -123,9 +123,9 @@ public class GameManager : MonoBehaviour
                 GameObject cubeObj = NGUITools.AddChild(parent_back, back) as GameObject;
                 // With 10 cells of 70 units this offset is 10*70/2 - 35 = 315, so cell centres run
                 // from -315 to +315 before the small nudges.
-                float yyy = G.rows * G.r / 2 - G.r / 2;
-                float xxx = G.cols * G.r / 2 - G.r / 2;
-                cubeObj.transform.localPosition = new Vector3(-yyy + i * G.r+1, -xxx + j * G.r-30, 0);
+                float rowOffset = G.rows * G.r / 2 - G.r / 2;
+                float colOffset = G.cols * G.r / 2 - G.r / 2;
+                cubeObj.transform.localPosition = new Vector3(-rowOffset + i * G.r+1, -colOffset + j * G.r-30, 0);
             }
         }
     }
@@ -160,9 +160,9 @@ public class GameManager : MonoBehaviour
 
         // Every round start adds one step to achievements 1 to 3. Index values must stay within
         // m_arrayAchievementID.
-        GPGSManager.Instance.AchivementComplete(1);
-        GPGSManager.Instance.AchivementComplete(2);
-        GPGSManager.Instance.AchivementComplete(3);
+        GPGSManager.Instance.AchievementComplete(1);
+        GPGSManager.Instance.AchievementComplete(2);
+        GPGSManager.Instance.AchievementComplete(3);
     }
 
     /// <summary>
@@ -175,11 +175,11 @@ public class GameManager : MonoBehaviour
 
         GameObject cubeObj = NGUITools.AddChild(parent, cube) as GameObject;
 
-        float yyy = G.rows * G.r / 2 - G.r / 2;
-        float xxx = G.cols * G.r / 2 - G.r / 2;
+        float rowOffset = G.rows * G.r / 2 - G.r / 2;
+        float colOffset = G.cols * G.r / 2 - G.r / 2;
 
         // The z of -300 puts the cubes in front of the background tiles made in makeBack.
-        cubeObj.transform.localPosition = new Vector3(-yyy + x * G.r+2, -xxx + y * G.r-30, -300.0f);
+        cubeObj.transform.localPosition = new Vector3(-rowOffset + x * G.r+2, -colOffset + y * G.r-30, -300.0f);
 
         grid.Set(x, y, cubeObj.GetComponent<CUBE>(), type);
 
@@ -190,7 +190,7 @@ public class GameManager : MonoBehaviour
 
         // The rect is resized on every call. Because init creates cell (9, 9) last, it ends up
         // 700x700 with its corner at (-350, -380), covering the whole board.
-        rect.transform.localPosition = new Vector3(-yyy - G.r/2, -xxx - G.r/2-30, 0);
+        rect.transform.localPosition = new Vector3(-rowOffset - G.r/2, -colOffset - G.r/2-30, 0);
         rect.width = (int)((x + 1) * G.r);
         rect.height = (int)((y + 1) * G.r);
     }
@@ -239,7 +239,7 @@ public class GameManager : MonoBehaviour
 
         startpos = new Vector2(x, y);
         int row = curBlock.GetComponent<BLOCK>().num.Length;
-        curBlock.GetComponent<BLOCK>().setAlpah(1.0f);
+        curBlock.GetComponent<BLOCK>().setAlpha(1.0f);
 
         isEnable = true;
         for (int i = 0; i < row; i++)
@@ -256,13 +256,13 @@ public class GameManager : MonoBehaviour
                     if (x + i < 0 || x + i > G.rows-1 || y + j < 0 || y + j > G.cols-1)
                     {
                         isEnable = false;
-                        curBlock.GetComponent<BLOCK>().setAlpah(0.3f);
+                        curBlock.GetComponent<BLOCK>().setAlpha(0.3f);
 
                     }
                     else if (grid.nums[x + i, y + j] > 0 || grid.nums[x + i, y + j] < 0)
                     {
                         isEnable = false;
-                        curBlock.GetComponent<BLOCK>().setAlpah(0.3f);
+                        curBlock.GetComponent<BLOCK>().setAlpha(0.3f);
                     }
                 }
             }
@@ -327,9 +327,9 @@ public class GameManager : MonoBehaviour
             // addY lifts the piece above the touch point.
             curBlock.transform.localPosition = new Vector3(xpos, ypos + curBlock.GetComponent<BLOCK>().addY, 0);
 
-            if(!isInArear())
+            if(!isInArea())
             {
-                curBlock.GetComponent<BLOCK>().setAlpah(0.3f);
+                curBlock.GetComponent<BLOCK>().setAlpha(0.3f);
             }
 
             
@@ -365,7 +365,7 @@ public class GameManager : MonoBehaviour
     /// The board hit test uses the piece's reference point (getPointPos) against the rect sized in
     /// makeCube, not every cell of the piece.
     /// </summary>
-    bool isInArear()
+    bool isInArea()
     {
         Vector2 bv2 = curBlock.GetComponent<BLOCK>().getPointPos();
         Vector2 v2 = new Vector2(curBlock.transform.localPosition.x + bv2.x, curBlock.transform.localPosition.y + bv2.y);
@@ -382,7 +382,7 @@ public class GameManager : MonoBehaviour
     void parkBlock()
     {
         touchEnable = false;
-        if (!isInArear())
+        if (!isInArea())
         {
             touchEnable = true;
 
@@ -493,7 +493,7 @@ public class GameManager : MonoBehaviour
         // These flags stop a line from being counted twice when several placed cells lie in it.
         bool [] checkRow = checkArr(G.rows);
         bool[] checkCol = checkArr(G.cols);
-        int corrcetLineCount = 0;
+        int correctLineCount = 0;
 
         List<List<Index>> arr = new List<List<Index>>();
 
@@ -506,7 +506,7 @@ public class GameManager : MonoBehaviour
             // cells along a cleared line, so each list is removed one frame-step apart.
             if (rowCheck(rr) && !checkRow[rr])
             {
-                corrcetLineCount++;
+                correctLineCount++;
                 checkRow[rr] = true;
 
                 if (arr.Count > 0)
@@ -602,7 +602,7 @@ public class GameManager : MonoBehaviour
 
             if (colCheck(cc) && !checkCol[cc])
             {
-                corrcetLineCount++;
+                correctLineCount++;
                 checkCol[cc] = true;
 
                 if (arr.Count > 0)
@@ -696,33 +696,33 @@ public class GameManager : MonoBehaviour
             blockReset();
         }
 
-        if (corrcetLineCount > 0)
+        if (correctLineCount > 0)
         {
             Singleton<AudioManager>.Instance.Play(Vars.soundSource.getSnd("snd_correct"));
 
             // Bonus for clearing several lines with one piece: 2 → 10, 3 → 20, 4 → 30, 5 → 100, 6
             // → 200. Other counts get no bonus.
-            if (corrcetLineCount == 2)
+            if (correctLineCount == 2)
             {
                 score += 10;
-                GPGSManager.Instance.AchivementComplete(4);
+                GPGSManager.Instance.AchievementComplete(4);
             }
-            if (corrcetLineCount == 3)
+            if (correctLineCount == 3)
             {
                 score += 20;
-                GPGSManager.Instance.AchivementComplete(5);
+                GPGSManager.Instance.AchievementComplete(5);
             }
-            if (corrcetLineCount == 4)
+            if (correctLineCount == 4)
             {
                 score += 30;
-                GPGSManager.Instance.AchivementComplete(6);
+                GPGSManager.Instance.AchievementComplete(6);
             }
-            if (corrcetLineCount == 5)
+            if (correctLineCount == 5)
             {
                 score += 100;
-                GPGSManager.Instance.AchivementComplete(7);
+                GPGSManager.Instance.AchievementComplete(7);
             }
-            if (corrcetLineCount == 6)
+            if (correctLineCount == 6)
             {
                 score += 200;
             }
@@ -756,7 +756,7 @@ public class GameManager : MonoBehaviour
         {
             score += ((combo - 1) * 10);
         }
-        score += corrcetLineCount * 10;
+        score += correctLineCount * 10;
 
         scoreTxt.text = score.ToString();
 
@@ -1102,7 +1102,7 @@ public class GPGSManager
     /// <summary>
     /// index picks an ID from m_arrayAchievementID. Each call adds one step to that achievement.
     /// </summary>
-    public void AchivementComplete(int index)
+    public void AchievementComplete(int index)
     {
         AddAchievement(m_arrayAchievementID[index], 1);
     }

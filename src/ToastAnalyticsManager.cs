@@ -37,13 +37,13 @@ public class ToastAnalyticsManager
     GameAnalytics.traceEvent(type, code, param1, param2, value, level);
 	}
 
-  public void GetItem(string usageCode, string type, double acquistionAmount, int level)
+  public void GetItem(string usageCode, string type, double acquisitionAmount, int level)
   {
-    GameAnalytics.traceMoneyAcquisition(usageCode, type, acquistionAmount, level);
+    GameAnalytics.traceMoneyAcquisition(usageCode, type, acquisitionAmount, level);
   }
 
-  public void UseItem(string usageCode, string type, double acquistionAmount, int level)
+  public void UseItem(string usageCode, string type, double acquisitionAmount, int level)
   {
-    GameAnalytics.traceMoneyConsumption(usageCode, type, acquistionAmount, level);
+    GameAnalytics.traceMoneyConsumption(usageCode, type, acquisitionAmount, level);
   }
 }

@@ -18,7 +18,7 @@ public class menuManager : MonoBehaviour {
     readonly float AD_SHOW_TIME = 8.0f;
     readonly int AD_COUNT = 1;
 
-    int[] addlist = { 1 };
+    int[] adList = { 1 };
     // Use this for initialization
     void Start () {
         // The exit panel is hidden at x=2000, off screen. Escape toggles it between there and the
@@ -28,9 +28,9 @@ public class menuManager : MonoBehaviour {
         if (Vars.screenWid == 0)
         {
 
-            float realRadio = (1280.0f / 768.0f);
+            float designRatio = (1280.0f / 768.0f);
             float curRatio = Screen.height / (float)Screen.width;
-            Vars.screenWid = realRadio / curRatio;
+            Vars.screenWid = designRatio / curRatio;
         }
 
         Vars.playTime = PlayerPrefs.GetInt("playTime");
@@ -140,9 +140,9 @@ public class menuManager : MonoBehaviour {
     void setAd()
     {
         // Random.Range with int arguments excludes the upper bound, so with AD_COUNT of 1 this is
-        // always 0. addlist must have AD_COUNT entries.
+        // always 0. adList must have AD_COUNT entries.
         Vars.ranNum = UnityEngine.Random.Range(0, AD_COUNT);
-        adNum = addlist[Vars.ranNum];
+        adNum = adList[Vars.ranNum];
         adsImg.spriteName = "ad_" + adNum;
         nextAd();
     }
@@ -155,7 +155,7 @@ public class menuManager : MonoBehaviour {
     {
         Vars.ranNum++;
         if (Vars.ranNum == AD_COUNT) Vars.ranNum = 0;
-        adNum = addlist[Vars.ranNum];
+        adNum = adList[Vars.ranNum];
         adsImg.spriteName = "ad_" + adNum;
         Invoke("nextAd", AD_SHOW_TIME);
     }

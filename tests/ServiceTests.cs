@@ -45,7 +45,7 @@ public class ServiceTests
         Play.ToMenu();
         GPGSManager.Instance.Logout();
         GPGSManager.Instance.AddLeaderboardPoint(50);
-        GPGSManager.Instance.AchivementComplete(4);
+        GPGSManager.Instance.AchievementComplete(4);
         GPGSManager.Instance.UnLockAchievement("YOUR_ACHIEVEMENT_ID_5");
         Assert.Empty(PlayGamesPlatform.Instance.scores);
         Assert.Empty(PlayGamesPlatform.Instance.unlocked);
