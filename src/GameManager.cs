@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour
         {
             for (int j = 0; j < G.cols; j++)
             {
-                GameObject cubeObj = NGUITools.AddChild(parent_back, back) as GameObject;
+                GameObject cubeObj = NGUITools.AddChild(parent_back, back);
                 // With 10 cells of 70 units this offset is 10*70/2 - 35 = 315, so cell centres run
                 // from -315 to +315 before the small nudges.
                 float rowOffset = G.rows * G.r / 2 - G.r / 2;
@@ -173,7 +173,7 @@ public class GameManager : MonoBehaviour
     {
         touchEnable = true;
 
-        GameObject cubeObj = NGUITools.AddChild(parent, cube) as GameObject;
+        GameObject cubeObj = NGUITools.AddChild(parent, cube);
 
         float rowOffset = G.rows * G.r / 2 - G.r / 2;
         float colOffset = G.cols * G.r / 2 - G.r / 2;
@@ -739,7 +739,7 @@ public class GameManager : MonoBehaviour
                     removeBlock(arr[i][j].row, arr[i][j].col);
                 }
                 // Each distance group is removed 0.02 s after the one before it.
-                yield return new WaitForSeconds(0.02f * 1);
+                yield return new WaitForSeconds(0.02f);
             }
 
             

@@ -15,7 +15,7 @@ public class ToastAnalyticsManager
     // A non-zero return means initialization failed. It is only logged, and activation is still
     // traced.
     if (ret != 0) {
-      Debug.Log(string.Format("Toast Analytics Fail "));
+      Debug.Log("Toast Analytics Fail ");
     }
     GameAnalytics.traceActivation();
   }

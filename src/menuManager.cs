@@ -102,8 +102,7 @@ public class menuManager : MonoBehaviour {
     void reviewClick()
     {
         Singleton<AudioManager>.Instance.Play(Vars.soundSource.getSnd("snd_btn"));
-        string link = "market://details?id=com.solnerex.blockpuzzle";
-        Application.OpenURL(link);
+        Application.OpenURL("market://details?id=com.solnerex.blockpuzzle");
     }
 
     void Update()
