@@ -4,7 +4,6 @@ namespace GooglePlayGames.BasicApi.Nearby
     using GooglePlayGames.OurUtils;
     using GooglePlayGames.Native.PInvoke;
 
-#region jvm
     public interface IDiscoveryListener
     {
         /// <summary>
@@ -21,5 +20,4 @@ namespace GooglePlayGames.BasicApi.Nearby
 
         void OnRemoteEndpointDisconnected(string remoteEndpointId);
     }
-#endregion
 }
